@@ -1,0 +1,20 @@
+/// <summary>
+/// Numbered from 1; 0 is no defined size.
+/// </summary>
+public enum GADBannerSize {
+	BANNER = 1, 
+	SMART_BANNER = 2, 
+	FULL_BANNER = 3,
+	LEADERBOARD = 4,
+	MEDIUM_RECTANGLE = 5
+}
+
+/// <summary>
+/// Only 0 means success.
+/// </summary>
+public enum GADInAppResolution {
+	RESOLUTION_SUCCESS = 0,
+	RESOLUTION_FAILURE = 1,
+	RESOLUTION_INVALID_PRODUCT = 2,
+	RESOLUTION_CANCELLED = 3
+}
