@@ -139,6 +139,9 @@ public class PlayerManager : MonoBehaviour {
 		Magnet.playerEntered += new Magnet.triggerHandler (gotMagnet);
 		Shield.playerEntered += new Shield.triggerHandler (gotShield);
 		EndTrigger.playerExited += new EndTrigger.triggerHandler (increaseRunSpeed);
+		ObstacleNudge.playerEntered += new ObstacleNudge.triggerHandler (nudge);
+		ObstacleStop.playerEntered += new ObstacleStop.triggerHandler (stopAtEnd);
+		MegaJumper.playerEntered += new MegaJumper.triggerHandler (megaJump);
 
 	}
 
@@ -158,6 +161,22 @@ public class PlayerManager : MonoBehaviour {
 		Magnet.playerEntered -= new Magnet.triggerHandler (gotMagnet);
 		Shield.playerEntered -= new Shield.triggerHandler (gotShield);
 		EndTrigger.playerExited -= new EndTrigger.triggerHandler (increaseRunSpeed);
+		ObstacleNudge.playerEntered -= new ObstacleNudge.triggerHandler (nudge);
+		ObstacleStop.playerEntered -= new ObstacleStop.triggerHandler (stopAtEnd);
+		MegaJumper.playerEntered -= new MegaJumper.triggerHandler (megaJump);
+	}
+
+	private void nudge(Collider e) {
+		nudgePlayer = true;
+	}
+
+	private void stopAtEnd(Collider e) {
+		stopPlayer = true;
+	}
+
+	// the mega jumper jumps as the up key would
+	private void megaJump(Collider e) {
+		upKey = true;
 	}
 
 	//For touch(swipe) controls

@@ -42,11 +42,9 @@ public class TextManager : MonoBehaviour {
 	}
 
 	void updateVote() {
-		// The label is written before the increment. On the first coin it shows "0" while upVote
-		// gets 1.
-		voteText.text = voteCount.ToString();
-
 		voteCount ++;
+
+		voteText.text = voteCount.ToString();
 
 		if (upVote !=null) {
 			upVote(voteCount);
