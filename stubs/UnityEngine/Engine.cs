@@ -33,9 +33,11 @@ namespace UnityEngine
 			scenes[level] = build;
 		}
 
-		/// <summary>Clears everything, kept objects too, resets time, input and Random, and loads the scene.</summary>
+		/// <summary>Clears everything, kept objects and a level asked for too, resets time, input and
+		/// Random, and loads the scene.</summary>
 		public static void Start(string level)
 		{
+			levelToLoad = null;
 			foreach (GameObject go in objects.ToArray()) {
 				if (go.transform.up is null) {
 					destroyNow(go);
