@@ -246,8 +246,7 @@ namespace UnityEngine
 			copy.tag = original.tag;
 			copy.layer = original.layer;
 			copy.active = original.active;
-			copy.transform.up = parent;
-			parent?.children.Add(copy.transform);
+			copy.transform.parent = parent;
 			copy.transform.localPosition = original.transform.localPosition;
 			map[original] = copy;
 			map[original.transform] = copy.transform;
