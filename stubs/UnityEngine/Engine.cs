@@ -70,10 +70,16 @@ namespace UnityEngine
 			Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) } };
 		}
 
-		/// <summary>One frame: Start, Update, coroutines, triggers, delayed destroys and a level load,
-		/// then time moves on. Tweens run as the Update of LeanTween's own object.</summary>
+		/// <summary>One frame: the level asked for in the frame before, Start, Update, coroutines,
+		/// triggers and delayed destroys, then time moves on. Tweens run as the Update of LeanTween's
+		/// own object.</summary>
 		public static void Frame()
 		{
+			if (levelToLoad != null) {
+				string level = levelToLoad;
+				levelToLoad = null;
+				load(level);
+			}
 			List<MonoBehaviour> scripts = present<MonoBehaviour>().FindAll(b => b.awoken);
 			foreach (MonoBehaviour b in scripts) {
 				if (!b.started && runs(b)) {
@@ -96,11 +102,6 @@ namespace UnityEngine
 				if (due.Value <= Time.time) {
 					destroyNow(due.Key);
 				}
-			}
-			if (levelToLoad != null) {
-				string level = levelToLoad;
-				levelToLoad = null;
-				load(level);
 			}
 			frame++;
 			Input.clear();
@@ -326,8 +327,8 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; }
 
-		/// <summary>At the end of the frame, every object not kept by DontDestroyOnLoad is destroyed
-		/// and the named scene is built.</summary>
+		/// <summary>At the beginning of the next frame, every object not kept by DontDestroyOnLoad is
+		/// destroyed and the named scene is built.</summary>
 		public static void LoadLevel(string name)
 		{
 			Engine.levelToLoad = name;
