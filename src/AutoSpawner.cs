@@ -5,7 +5,7 @@ public class AutoSpawner : MonoBehaviour {
     public GameObject auto;
 
     // Use this for initialization
-    void Awake()
+    void OnEnable()
     {
         // A new auto spawns each time the player crosses a MiddleTrigger.
         MiddleTrigger.playerEntered += new MiddleTrigger.triggerHandler(spawnAuto);

@@ -61,16 +61,16 @@ public class CameraSwipeTypeTwo : MonoBehaviour {
 				mouseDwn = true;
 		}
 		// While held, the offset from the press point is re-tested every frame, so a move call can
-		// fire on several consecutive frames.
-		if (mouseDwn && camCanMove) {
+		// fire on several consecutive frames while camCanMove holds.
+		if (mouseDwn) {
 			secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 			
-			if(currentSwipe.x < -swipeThreshold && currentSwipe.y > -swipeThreshold && currentSwipe.y < swipeThreshold) {
+			if(camCanMove && currentSwipe.x < -swipeThreshold && currentSwipe.y > -swipeThreshold && currentSwipe.y < swipeThreshold) {
 				moveCamLeft();
 			}
 			
-			if(currentSwipe.x > swipeThreshold && currentSwipe.y > -swipeThreshold && currentSwipe.y < swipeThreshold) {
+			if(camCanMove && currentSwipe.x > swipeThreshold && currentSwipe.y > -swipeThreshold && currentSwipe.y < swipeThreshold) {
 				moveCamRight();
 			}
 			

@@ -18,7 +18,7 @@ public class EpicRunner : MonoBehaviour
     private bool shieldOn = false;
 
     // use this before start function
-    void Awake()
+    void OnEnable()
     {
         // Autos and roadblocks share one handler. Lorries have their own because sliding avoids
         // them.

@@ -11,7 +11,7 @@ public class Lorry : MonoBehaviour
 
     public bool isRight;
 
-    void Awake()
+    void OnEnable()
     {
         // The event is static, so every lorry starts moving when any LorryTrigger fires.
         LorryTrigger.playerEntered += new LorryTrigger.triggerHandler(playerFoundNearBy);

@@ -134,7 +134,7 @@ public class PlayerManager : MonoBehaviour {
 	/// Subscribing to static events means handlers outlive scene changes unless OnDisable removes
 	/// them.
 	/// </summary>
-	private void Awake() {
+	private void OnEnable() {
 
 		Magnet.playerEntered += new Magnet.triggerHandler (gotMagnet);
 		Shield.playerEntered += new Shield.triggerHandler (gotShield);
@@ -370,7 +370,7 @@ public class PlayerManager : MonoBehaviour {
 
 			//moveRight
 			if (playerMoveState == moveState.right) {
-				if (moveRightCount < sideDistance) {
+				if (moveRightCount + switchSpeed < sideDistance) {
 					// With switchSpeed 0.7 and sideDistance 1.5 the offset goes 0.7, 1.4, then
 					// clamps to 1.5 on the third call.
 					moveRightCount += switchSpeed;
@@ -385,7 +385,7 @@ public class PlayerManager : MonoBehaviour {
 			}
 		//moveLeft
 		else if (playerMoveState == moveState.left) {
-			if( moveLeftCount < sideDistance) {
+			if( moveLeftCount + switchSpeed < sideDistance) {
 				moveLeftCount += switchSpeed;
 			}
 			else {
@@ -400,7 +400,7 @@ public class PlayerManager : MonoBehaviour {
 		
 		//moveCenter from left
 		else if (playerMoveType == moveType.leftToCenter) {
-			if( moveCenterCount > 0.0f) {
+			if( moveCenterCount - switchSpeed > 0.0f) {
 
 				moveCenterCount -= switchSpeed;
 			}
@@ -416,7 +416,7 @@ public class PlayerManager : MonoBehaviour {
 		
 		//moveCenter from right
 		else if (playerMoveType == moveType.rightToCenter) {
-			if( moveCenterCount > 0.0f) {
+			if( moveCenterCount - switchSpeed > 0.0f) {
 				moveCenterCount -= switchSpeed;
 			}
 			else {

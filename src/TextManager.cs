@@ -12,9 +12,7 @@ public class TextManager : MonoBehaviour {
 	private int voteCount;
 	private float distance;
 
-	void Awake() {
-		// Subscribed only in Awake but removed in OnDisable, so re-enabling does not subscribe
-		// again.
+	void OnEnable() {
 		Coin.playerEntered += updateVote;
 	}
 

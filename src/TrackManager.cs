@@ -13,7 +13,7 @@ public class TrackManager : MonoBehaviour {
 	private GameObject nextTrack;
 
 
-	private void Awake() {
+	private void OnEnable() {
 		
 		StartTrigger.playerExited += new StartTrigger.triggerHandler (playerExitedStartTrigger);
 		MiddleTrigger.playerExited += new MiddleTrigger.triggerHandler (playerExitedMiddleTrigger);

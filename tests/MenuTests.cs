@@ -97,6 +97,10 @@ public class MenuTests : Play
 		Game.Start();
 		go("achievements", "achievements");
 		Assert.Equal("achievements ticked=biharwon", Game.Status());
+		// The camera still takes a swipe after standing still for a while.
+		Game.Wait(20);
+		Game.Swipe(500, 240, 300, 240);
+		Assert.Contains("log: second press pos (300.0, 240.0)", lines);
 		Game.Click("reset");
 		Game.Wait(1);
 		Assert.Equal("achievements ticked=", Game.Status());

@@ -88,6 +88,9 @@ public class RunTests : Play
 	[Fact]
 	public void TheNextTrackComesAtTheMiddleTriggerAndTheOldOneGoes()
 	{
+		GameObject game = GameObject.Find("game");
+		game.SetActive(false);
+		game.SetActive(true);
 		float middle = 78 + Scenes.TrackLength / 2, next = 78 + Scenes.TrackLength;
 		Assert.True(runTo(middle - 1));
 		Assert.False(floorAt(next + 10));
@@ -116,6 +119,9 @@ public class RunTests : Play
 	[Fact]
 	public void CoinsTakenCountAsVotes()
 	{
+		GameObject text = GameObject.Find("text");
+		text.SetActive(false);
+		text.SetActive(true);
 		int taken = 0;
 		Coin.triggerHandler take = () => taken++;
 		Coin.playerEntered += take;

@@ -173,17 +173,30 @@ namespace UnityEngine
 		/// <summary>OnDisable for the awoken scripts of an active hierarchy, whose coroutines stop.</summary>
 		internal static void disable(GameObject go)
 		{
+			send(go, b => {
+				routines.RemoveAll(r => ReferenceEquals(r.owner, b));
+				b.call("OnDisable");
+			});
+		}
+
+		/// <summary>OnEnable for the awoken scripts of a hierarchy made active again.</summary>
+		internal static void enable(GameObject go)
+		{
+			send(go, b => b.call("OnEnable"));
+		}
+
+		static void send(GameObject go, System.Action<MonoBehaviour> call)
+		{
 			if (!go.activeInHierarchy) {
 				return;
 			}
 			foreach (Component c in go.components.ToArray()) {
 				if (c is MonoBehaviour b && b.awoken) {
-					routines.RemoveAll(r => ReferenceEquals(r.owner, b));
-					b.call("OnDisable");
+					call(b);
 				}
 			}
 			foreach (Transform child in go.transform.children.ToArray()) {
-				disable(child.gameObject);
+				send(child.gameObject, call);
 			}
 		}
 

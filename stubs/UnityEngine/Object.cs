@@ -108,6 +108,9 @@ namespace UnityEngine
 				Engine.disable(this);
 			}
 			active = value;
+			if (value) {
+				Engine.enable(this);
+			}
 			Engine.awake(this);
 		}
 
@@ -208,6 +211,7 @@ namespace UnityEngine
 		internal override void onAwake()
 		{
 			call("Awake");
+			call("OnEnable");
 		}
 
 		internal override Component copyTo(GameObject owner)
