@@ -11,7 +11,7 @@ public class Coin : MonoBehaviour
 
     private float moveSpeed = 30f;
     private bool gotHit = false;
-    private bool mtp = false;
+    private bool moveToPlayer = false;
     private Transform moveTarget;
 
     void OnDisable()
@@ -30,7 +30,7 @@ public class Coin : MonoBehaviour
             // whichever ends first removes the coin.
             Destroy(gameObject, 0.17f);
         }
-        else if (mtp)
+        else if (moveToPlayer)
         {
             float step = moveSpeed * Time.deltaTime;
 
@@ -67,7 +67,7 @@ public class Coin : MonoBehaviour
             {
                 playerEntered();
             }
-            mtp = true;
+            moveToPlayer = true;
             // Looked up by name, so the object must be named player_group as well as tagged so.
             moveTarget = GameObject.Find("player_group").transform;
             if (!audio.isPlaying) {
