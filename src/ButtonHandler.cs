@@ -78,6 +78,6 @@ public class ButtonHandler : MonoBehaviour {
 
 	IEnumerator loadScene( string levelName) {
 				yield return new WaitForSeconds (0.2f);
-		Application.LoadLevel (levelName.ToString ());
+		Application.LoadLevel (levelName);
 		}
 }
